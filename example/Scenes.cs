@@ -1,6 +1,5 @@
 // The scenes, as the engine's scene files would hold them: the named objects, tags and inspector fields that the
 // scripts look up. Textures, clips and skins are blank placeholders named after their role.
-using System;
 using System.Linq;
 using UnityEngine;
 
