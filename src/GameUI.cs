@@ -33,20 +33,22 @@ public class GameUI : MonoBehaviour {
     }
 
     public virtual void OnGUI() {
-        // Only the first line is conditional; the skin lines run even when skin is null.
         if(skin)
+        {
             GUI.skin = skin;
 			skin.label.fontSize = 25;
 			skin.label.alignment = TextAnchor.UpperLeft;
             // Overrides the 25 set just above, leaving labels at 15.
             skin.label.fontSize = 15;
 			skin.label.alignment = TextAnchor.UpperLeft;
+        }
         if(RuntimeServices.ToBool(this.showmainmenu))
         {
             GUI.Box(new Rect(0, (int)((int)(Screen.height / 2)) - 60, Screen.width, 180), "Mainmenu");
             // Unlocks the cursor while the menu is open; it relocks on the frame the menu closes.
             Screen.lockCursor = false;
-            skin.label.fontSize = 25;
+            if(skin)
+                skin.label.fontSize = 25;
             if(GUI.Button(new Rect((int)((int)(Screen.width / 2)) - 150, (int)((int)(Screen.height / 2)), 300, 40), "RESUME"))
             {
                 AudioSource.PlayClipAtPoint(this.menuSound, Vector3.zero);

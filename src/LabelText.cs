@@ -33,8 +33,11 @@ public class LabelText : MonoBehaviour {
             this.textalpha += (1 - this.textalpha) / 100;
         // Sets the global GUI colour, which also tints anything drawn after it.
         GUI.color = new Color(1F, 1F, 1F, this.textalpha);
-        this.skin.label.alignment = TextAnchor.MiddleCenter;
-        this.skin.label.fontSize = 25;
+        if(this.skin)
+        {
+            this.skin.label.alignment = TextAnchor.MiddleCenter;
+            this.skin.label.fontSize = 25;
+        }
         if(!string.IsNullOrEmpty(this.textcenter))
             GUI.Label(new Rect(0, (int)((int)(Screen.height / 2)) - 50, Screen.width, 50), this.textcenter);
     }

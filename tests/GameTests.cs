@@ -207,6 +207,11 @@ public class GameTests {
 		Run("press Pause", "press QUIT");
 		Assert.True(Drawn("button \"Pause\""));
 		Assert.False(Drawn("box"));
+
+		((GameUI)Object("GameUI").GetComponent(typeof(GameUI))).skin = null;
+		Run("press Pause");
+		Assert.True(Drawn("box \"Mainmenu\"") && Drawn("button \"RESUME\""));
+		Assert.DoesNotContain("error:", this.output.ToString());
 	}
 
 	[Fact]
@@ -219,6 +224,11 @@ public class GameTests {
 		Assert.True(shown > fadingIn);
 		Run("wait 1");
 		Assert.True(Alpha("label \"Enemies ahead\"") < shown);
+
+		((LabelText)Object("GameUI").GetComponent(typeof(LabelText))).skin = null;
+		Run("message 1 Skinless", "wait 0.5");
+		Assert.True(Drawn("label \"Skinless\""));
+		Assert.DoesNotContain("error:", this.output.ToString());
 	}
 
 	[Fact]
