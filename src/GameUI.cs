@@ -44,19 +44,19 @@ public class GameUI : MonoBehaviour {
         }
         if(RuntimeServices.ToBool(this.showmainmenu))
         {
-            GUI.Box(new Rect(0, (int)((int)(Screen.height / 2)) - 60, Screen.width, 180), "Mainmenu");
+            GUI.Box(new Rect(0, Screen.height / 2 - 60, Screen.width, 180), "Mainmenu");
             // Unlocks the cursor while the menu is open; it relocks on the frame the menu closes.
             Screen.lockCursor = false;
             if(skin)
                 skin.label.fontSize = 25;
-            if(GUI.Button(new Rect((int)((int)(Screen.width / 2)) - 150, (int)((int)(Screen.height / 2)), 300, 40), "RESUME"))
+            if(GUI.Button(new Rect(Screen.width / 2 - 150, Screen.height / 2, 300, 40), "RESUME"))
             {
                 AudioSource.PlayClipAtPoint(this.menuSound, Vector3.zero);
                 this.showmainmenu = false;
             }
             
             // QUIT only closes the menu, the same as RESUME.
-            if(GUI.Button(new Rect((int)((int)(Screen.width / 2)) - 150, (int)((int)(Screen.height / 2)) + 50, 300, 40), "QUIT"))
+            if(GUI.Button(new Rect(Screen.width / 2 - 150, Screen.height / 2 + 50, 300, 40), "QUIT"))
             {
                 AudioSource.PlayClipAtPoint(this.menuSound, Vector3.zero);
                 this.showmainmenu = false;
@@ -65,7 +65,7 @@ public class GameUI : MonoBehaviour {
         else 
         {
             Screen.lockCursor = true;
-            if(GUI.Button(new Rect((int)((int)(Screen.width / 2)) - 100, 20, 200, 30), "Pause"))
+            if(GUI.Button(new Rect(Screen.width / 2 - 100, 20, 200, 30), "Pause"))
                 this.PauseGame();
         }
     }

@@ -39,7 +39,7 @@ public class LabelText : MonoBehaviour {
             this.skin.label.fontSize = 25;
         }
         if(!string.IsNullOrEmpty(this.textcenter))
-            GUI.Label(new Rect(0, (int)((int)(Screen.height / 2)) - 50, Screen.width, 50), this.textcenter);
+            GUI.Label(new Rect(0, Screen.height / 2 - 50, Screen.width, 50), this.textcenter);
     }
     
     /// <summary>
