@@ -70,9 +70,7 @@ public class FaderCamera : MonoBehaviour {
 	//for giving pause and change the cam position
 	public virtual IEnumerator GivePauseAndChangeCamera ()
 	{
-		ChangeCameraPositions cameraChange = null;
-		cameraChange = (ChangeCameraPositions)GetComponent(typeof(ChangeCameraPositions));
-		cameraChange.ChangePosition();
+		((ChangeCameraPositions)GetComponent(typeof(ChangeCameraPositions))).ChangePosition();
 		yield return new WaitForSeconds(1);
 	}
 	

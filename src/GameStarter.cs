@@ -64,10 +64,8 @@ public class GameStarter : MonoBehaviour {
 			this.DisableTextSounds();
 		}
 			
-		GameObject setCamera = null;
 		// Needs an object named "Camera" carrying ChangeCameraPositions.
-		setCamera = GameObject.Find("Camera");
-		((ChangeCameraPositions)setCamera.GetComponent(typeof(ChangeCameraPositions))).EnableControlsDirect();
+		((ChangeCameraPositions)GameObject.Find("Camera").GetComponent(typeof(ChangeCameraPositions))).EnableControlsDirect();
 	}
 	
 	//this mutes the sound of all the text object
