@@ -13,7 +13,7 @@ public class GameSoundManager : MonoBehaviour {
         if(PlayerPrefs.GetInt("Sound") == 0)
 		{
 			foreach(GameObject gun in guns)
-				((AudioSource) gun.gameObject.GetComponent(typeof(AudioSource))).enabled = false;//this mutes the sound
+				((AudioSource) gun.GetComponent(typeof(AudioSource))).enabled = false;//this mutes the sound
 		}
     }
 
@@ -25,11 +25,11 @@ public class GameSoundManager : MonoBehaviour {
 		{
 			enemies = GameObject.FindGameObjectsWithTag("Enemy");
 			foreach(GameObject enemy in enemies)
-				((AudioSource) enemy.gameObject.GetComponent(typeof(AudioSource))).enabled = false;//this mutes the sound
+				((AudioSource) enemy.GetComponent(typeof(AudioSource))).enabled = false;//this mutes the sound
 			
 			medicines = GameObject.FindGameObjectsWithTag("Medicine");
 			foreach(GameObject medicine in medicines)
-				((AudioSource) medicine.gameObject.GetComponent(typeof(AudioSource))).enabled = false;//this mutes the sound
+				((AudioSource) medicine.GetComponent(typeof(AudioSource))).enabled = false;//this mutes the sound
 		}
     }
     

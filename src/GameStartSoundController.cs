@@ -29,10 +29,10 @@ public class GameStartSoundController : MonoBehaviour {
         Texts = GameObject.FindGameObjectsWithTag("Enemy");
 		if(PlayerPrefs.GetInt("Sound") == 0)
 			foreach(GameObject Text in Texts)
-				((AudioSource) Text.gameObject.GetComponent(typeof(AudioSource))).enabled = false;//this mutes the sound
+				((AudioSource) Text.GetComponent(typeof(AudioSource))).enabled = false;//this mutes the sound
 		else
 			foreach(GameObject Text in Texts)
-				((AudioSource) Text.gameObject.GetComponent(typeof(AudioSource))).enabled = true;//this enables the sound
+				((AudioSource) Text.GetComponent(typeof(AudioSource))).enabled = true;//this enables the sound
     }
     
     public virtual void MusicManager() {
@@ -49,8 +49,8 @@ public class GameStartSoundController : MonoBehaviour {
 	public virtual void SetTextSounds(bool val,int volume)
 	{
 		foreach(GameObject Text in Texts){
-				((AudioSource) Text.gameObject.GetComponent(typeof(AudioSource))).enabled = val;
-				((AudioSource) Text.gameObject.GetComponent(typeof(AudioSource))).volume = volume;
+				((AudioSource) Text.GetComponent(typeof(AudioSource))).enabled = val;
+				((AudioSource) Text.GetComponent(typeof(AudioSource))).volume = volume;
 		}
 	}
 	

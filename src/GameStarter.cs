@@ -72,8 +72,8 @@ public class GameStarter : MonoBehaviour {
 	public virtual void DisableTextSounds()
 	{
 		foreach(GameObject Text in Texts){
-			((AudioSource) Text.gameObject.GetComponent(typeof(AudioSource))).enabled = false;
-			((AudioSource) Text.gameObject.GetComponent(typeof(AudioSource))).volume = 0;
+			((AudioSource) Text.GetComponent(typeof(AudioSource))).enabled = false;
+			((AudioSource) Text.GetComponent(typeof(AudioSource))).volume = 0;
 		}
 	}
 	

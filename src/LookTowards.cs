@@ -14,7 +14,7 @@ public class LookTowards : MonoBehaviour {
 
     public virtual void Update() {
         // Requires Target; a zero-length direction gives LookRotation a zero vector.
-        this._direction = (this.Target.gameObject.transform.position - this.transform.position).normalized;
+        this._direction = (this.Target.transform.position - this.transform.position).normalized;
         this._lookRotation = Quaternion.LookRotation(this._direction);
         // Slerp by deltaTime times speed eases in, slowing as the angle closes.
         this.transform.rotation = Quaternion.Slerp(this.transform.rotation, this._lookRotation, Time.deltaTime * this.RotationSpeed);

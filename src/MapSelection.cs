@@ -31,7 +31,7 @@ public class MapSelection : MonoBehaviour {
     	this.SoundPlay();
 		// Map 1 is always unlocked; maps 2 and 3 need their keys set to 1.
 		PlayerPrefs.SetInt("Map_1_Available", 1);
-    	((GUITexture) instructionDetails.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_1_Details;
+    	((GUITexture) instructionDetails.GetComponent(typeof(GUITexture))).texture = this.Map_1_Details;
     	this.btnPlay.SetActive(true);
 		this.CheckLockedLevels();
 	}
@@ -80,13 +80,13 @@ public class MapSelection : MonoBehaviour {
 				PlayerPrefs.SetInt("CurrentMap", 1);
 				this.instructionDetails.SetActive(true);
 				this.btnPlay.SetActive(true);
-				((GUITexture) instructionDetails.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_1_Details;
+				((GUITexture) instructionDetails.GetComponent(typeof(GUITexture))).texture = this.Map_1_Details;
 				
 				
 				Debug.Log("Map_1");
-				((GUITexture) this.Map_1.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_1_img_click;
-				((GUITexture) this.Map_2.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_2_img;
-				((GUITexture) this.Map_3.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_3_img;
+				((GUITexture) this.Map_1.GetComponent(typeof(GUITexture))).texture = this.Map_1_img_click;
+				((GUITexture) this.Map_2.GetComponent(typeof(GUITexture))).texture = this.Map_2_img;
+				((GUITexture) this.Map_3.GetComponent(typeof(GUITexture))).texture = this.Map_3_img;
 			}
 			// This else belongs to the Map_2 availability check, so it runs for every non-Map_2
 			// button while map 2 is locked, including Map_1 and Map_3.
@@ -98,24 +98,24 @@ public class MapSelection : MonoBehaviour {
 				PlayerPrefs.SetInt("CurrentMap", 2);
 				this.instructionDetails.SetActive(true);
 				this.btnPlay.SetActive(true);
-				((GUITexture) instructionDetails.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_2_Details;
+				((GUITexture) instructionDetails.GetComponent(typeof(GUITexture))).texture = this.Map_2_Details;
 					
 				Debug.Log("Map_2");
-				((GUITexture) this.Map_1.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_1_img;
-				((GUITexture) this.Map_2.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_2_img_click;
-				((GUITexture) this.Map_3.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_3_img;
+				((GUITexture) this.Map_1.GetComponent(typeof(GUITexture))).texture = this.Map_1_img;
+				((GUITexture) this.Map_2.GetComponent(typeof(GUITexture))).texture = this.Map_2_img_click;
+				((GUITexture) this.Map_3.GetComponent(typeof(GUITexture))).texture = this.Map_3_img;
 			}
 			else
 			{
 				this.instructionDetails.SetActive(true);
 				// Play is hidden so a locked map cannot be started.
 				this.btnPlay.SetActive(false);
-				((GUITexture) this.instructionDetails.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Coming_Soon;
+				((GUITexture) this.instructionDetails.GetComponent(typeof(GUITexture))).texture = this.Coming_Soon;
 					
 				Debug.Log("Map_2_Locked");
-				((GUITexture) this.Map_1.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_1_img;
-				((GUITexture) this.Map_2.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_2_img;
-				((GUITexture) this.Map_3.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_3_img;
+				((GUITexture) this.Map_1.GetComponent(typeof(GUITexture))).texture = this.Map_1_img;
+				((GUITexture) this.Map_2.GetComponent(typeof(GUITexture))).texture = this.Map_2_img;
+				((GUITexture) this.Map_3.GetComponent(typeof(GUITexture))).texture = this.Map_3_img;
 			}
 			// The same dangling else applies here: while map 3 is locked, Map_1 and Map_2 presses
 			// end showing Coming_Soon with play hidden, undoing their own selection.
@@ -125,24 +125,24 @@ public class MapSelection : MonoBehaviour {
 				PlayerPrefs.SetInt("CurrentMap", 3);
 				this.instructionDetails.SetActive(true);
 				this.btnPlay.SetActive(true);
-				((GUITexture) instructionDetails.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_3_Details;
+				((GUITexture) instructionDetails.GetComponent(typeof(GUITexture))).texture = this.Map_3_Details;
 					
 				Debug.Log("Map_3");
-				((GUITexture) this.Map_1.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_1_img;
-				((GUITexture) this.Map_2.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_2_img;
-				((GUITexture) this.Map_3.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_3_img_click;
+				((GUITexture) this.Map_1.GetComponent(typeof(GUITexture))).texture = this.Map_1_img;
+				((GUITexture) this.Map_2.GetComponent(typeof(GUITexture))).texture = this.Map_2_img;
+				((GUITexture) this.Map_3.GetComponent(typeof(GUITexture))).texture = this.Map_3_img_click;
 			}
 			else
 			{
 				// Runs after the Map_1 or Map_2 block above, so its texture settings win.
 				this.instructionDetails.SetActive(true);
 				this.btnPlay.SetActive(false);
-				((GUITexture) this.instructionDetails.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Coming_Soon;
+				((GUITexture) this.instructionDetails.GetComponent(typeof(GUITexture))).texture = this.Coming_Soon;
 					
 				Debug.Log("Map_3_Locked");
-				((GUITexture) this.Map_1.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_1_img;
-				((GUITexture) this.Map_2.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_2_img;
-				((GUITexture) this.Map_3.gameObject.GetComponent(typeof(GUITexture))).guiTexture.texture = this.Map_3_img;
+				((GUITexture) this.Map_1.GetComponent(typeof(GUITexture))).texture = this.Map_1_img;
+				((GUITexture) this.Map_2.GetComponent(typeof(GUITexture))).texture = this.Map_2_img;
+				((GUITexture) this.Map_3.GetComponent(typeof(GUITexture))).texture = this.Map_3_img;
 			}
 	}
 	

@@ -33,8 +33,6 @@ namespace UnityEngine {
 			objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public T AddComponent<T>() where T : Component, new() {
 			T component = new T();
 			component.gameObject = this;
