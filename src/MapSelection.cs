@@ -88,8 +88,7 @@ public class MapSelection : MonoBehaviour {
 				((GUITexture) this.Map_2.GetComponent(typeof(GUITexture))).texture = this.Map_2_img;
 				((GUITexture) this.Map_3.GetComponent(typeof(GUITexture))).texture = this.Map_3_img;
 			}
-			// This else belongs to the Map_2 availability check, so it runs for every non-Map_2
-			// button while map 2 is locked, including Map_1 and Map_3.
+			// This else belongs to the Map_2 availability check, so it runs only for a locked Map_2.
 			if("Map_2" == this.btn_type)
 			if(PlayerPrefs.GetInt("Map_2_Available") == 1)
 			{
@@ -117,8 +116,7 @@ public class MapSelection : MonoBehaviour {
 				((GUITexture) this.Map_2.GetComponent(typeof(GUITexture))).texture = this.Map_2_img;
 				((GUITexture) this.Map_3.GetComponent(typeof(GUITexture))).texture = this.Map_3_img;
 			}
-			// The same dangling else applies here: while map 3 is locked, Map_1 and Map_2 presses
-			// end showing Coming_Soon with play hidden, undoing their own selection.
+			// Likewise, this else runs only for a locked Map_3.
 			if("Map_3" == this.btn_type)
 			if(PlayerPrefs.GetInt("Map_3_Available") == 1)
 			{
@@ -134,7 +132,6 @@ public class MapSelection : MonoBehaviour {
 			}
 			else
 			{
-				// Runs after the Map_1 or Map_2 block above, so its texture settings win.
 				this.instructionDetails.SetActive(true);
 				this.btnPlay.SetActive(false);
 				((GUITexture) this.instructionDetails.GetComponent(typeof(GUITexture))).texture = this.Coming_Soon;
