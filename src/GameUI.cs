@@ -18,7 +18,7 @@ public class GameUI : MonoBehaviour {
      public AudioClip menuSound = null;
     
     public virtual void Start() {
-        if(null != ((LabelText) GetComponent(typeof(LabelText))))
+        if(null != GetComponent(typeof(LabelText)))
             TextLabel = ((LabelText) GetComponent(typeof(LabelText)));
     }
 
